@@ -43,6 +43,7 @@ public IEnumerator Start () {
 		}
 		else
 			Debug.Log ("NO CREO DIRECTORIO!!");
+		StartCoroutine(checkearUpdateBanner());
 		string dvv =SystemInfo.deviceModel;
 		// Spaces become underscores so the model is sent to analytics as one token, e.g. "Nexus 5"
 		// becomes "Nexus_5".

@@ -139,8 +139,8 @@ public partial class pintar : MonoBehaviour
 	private static float labioXInicial = -55f;
 
 	/// <summary>
-	/// Static, so one flag is shared by every pintar and keeps its value between runs. Each path
-	/// flips it to mark its second pass, and whatever runs next depends on the value left behind.
+	/// Static, so one flag is shared by every pintar. Each path flips it to mark its second pass;
+	/// reset() puts it back to true before and after every path, so each run starts the same.
 	/// </summary>
 	[NonSerialized]
 	private static bool unaVez = true;
@@ -337,6 +337,10 @@ public partial class pintar : MonoBehaviour
 				// does not return inactive objects.
 				animationSchedulerJS.activarEstrellita();
 				estrellita = GameObject.Find("estrellita");
+				// The cloud is shown and looked up here too, before its transform is read below:
+				// both sparkles stay hidden from scene start until a path shows them.
+				animationSchedulerJS.activarNubecita();
+				nubecita = GameObject.Find("nubecita");
 				boca = GameObject.Find("boca");
 				bocaArruga = boca.transform.Find("bocaArruga").gameObject;
 				nariz = GameObject.Find("nariz");
@@ -363,10 +367,6 @@ public partial class pintar : MonoBehaviour
 				Color colorEstrellita = spriteEstrellita.color;
 				colorEstrellita.a = 0.5f;
 				spriteEstrellita.color = colorEstrellita;
-				animationSchedulerJS.activarNubecita();
-				// Looked up again after activarNubecita, since the earlier reference may point to
-				// an object that was inactive or replaced.
-				nubecita = GameObject.Find("nubecita");
 				tk2dSprite spriteNubecita = (tk2dSprite)nubecita.GetComponent(typeof(tk2dSprite));
 				spriteNubecita.color = color;
 				Color colorNubecita = spriteNubecita.color;
@@ -499,8 +499,8 @@ public partial class pintar : MonoBehaviour
 				Quaternion rotacion = transform.rotation;
 				rotacion.z = 270f;
 				transform.rotation = rotacion;
-				// The sign change is kept in a static field, so it persists after this run and
-				// carries into the next run of this path.
+				// The sign change is kept in a static field; reset() puts the starting value back
+				// at the end of the path, so the next run starts in the same direction.
 				DELINEADOR_VELOCIDAD_X = 0f - DELINEADOR_VELOCIDAD_X;
 				estado = 0;
 				unaVez = false;

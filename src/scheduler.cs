@@ -1397,11 +1397,11 @@ public partial class scheduler : MonoBehaviour {
 				
 				GameObject[] gos = GameObject.FindGameObjectsWithTag("pendiente");
 				
-				// Four tagged earrings means an old pair plus the new pair. Only the first three
-				// are checked, and the new pair is never destroyed.
+				// Four tagged earrings means an old pair plus the new pair. All four are checked,
+				// and the new pair is never destroyed.
 				if(gos.Length == 4)
 				{
-					for (var i = 0; i < 3; i++)
+					for (var i = 0; i < gos.Length; i++)
 					{
 						if(gos[i] != this.accesorioAtacheado && gos[i] != this.accesorioAtacheado2)
 							Destroy(gos[i]);
@@ -1889,6 +1889,7 @@ public partial class scheduler : MonoBehaviour {
 		StartCoroutine(playLoop());
 		dedoTutorial();
 		BajarComponentes("SelectorCara");
+		selectorActual = (Selectores) GameObject.Find("SelectorCara").GetComponent(typeof(Selectores));
 		
 
 		
@@ -1925,6 +1926,7 @@ public partial class scheduler : MonoBehaviour {
 		dedoTutorial();
 		
 		BajarComponentes("SelectorAccPelo");
+		selectorActual = (Selectores) GameObject.Find("SelectorAccPelo").GetComponent(typeof(Selectores));
 
 		skinColor.active = false;
 		this.desactivarColliderSkinColor();
@@ -1955,6 +1957,7 @@ public partial class scheduler : MonoBehaviour {
 		StartCoroutine(playLoop());
 		dedoTutorial();
 		BajarComponentes("SelectorPendientes");
+		selectorActual = (Selectores) GameObject.Find("SelectorPendientes").GetComponent(typeof(Selectores));
 
 		skinColor.active = false;
 		this.desactivarColliderSkinColor();
@@ -1984,6 +1987,7 @@ public partial class scheduler : MonoBehaviour {
 	public void onPelo () {
 		StartCoroutine(playLoop());
 		BajarComponentes("SelectorPelo");
+		selectorActual = (Selectores) GameObject.Find("SelectorPelo").GetComponent(typeof(Selectores));
 
 		skinColor.active = false;
 		this.desactivarColliderSkinColor();
