@@ -137,7 +137,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition => Host.mouse;
 		public static bool GetMouseButtonDown(int button) => button == 0 && Host.mouseDown;
 		public static bool GetMouseButtonUp(int button) => button == 0 && Host.mouseUp;
-		public static bool GetMouseButton(int button) => button == 0 && Host.mouseHeld;
 		public static bool GetKeyDown(KeyCode key) => Host.keyDown == key;
 	}
 

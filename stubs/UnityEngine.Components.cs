@@ -38,9 +38,7 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public Collider collider;
 		public Vector3 point;
-		public float distance;
 	}
 
 	public static class Physics
@@ -81,7 +79,7 @@ namespace UnityEngine
 				if (enter <= exit && enter < nearest)
 				{
 					nearest = enter;
-					hitInfo = new RaycastHit { transform = go.transform, collider = collider, point = origin + dir * enter, distance = enter };
+					hitInfo = new RaycastHit { transform = go.transform, point = origin + dir * enter };
 				}
 			}
 			return nearest < float.PositiveInfinity;

@@ -22,7 +22,7 @@ namespace UnityEngine
 
 		internal static double now;
 		internal static Vector3 mouse;
-		internal static bool mouseDown, mouseUp, mouseHeld;
+		internal static bool mouseDown, mouseUp;
 		internal static KeyCode? keyDown;
 
 		/// <summary>Builds the named scene; called when a load takes effect, after the old scene is gone.</summary>
@@ -55,7 +55,7 @@ namespace UnityEngine
 			Time.deltaTime = 0;
 			Time.frameCount = 0;
 			mouse = Vector3.zero;
-			mouseDown = mouseUp = mouseHeld = false;
+			mouseDown = mouseUp = false;
 			keyDown = null;
 			Screen.width = 480;
 			Screen.height = 800;
@@ -66,17 +66,9 @@ namespace UnityEngine
 
 		public static void SetMouse(Vector3 screenPosition) => mouse = screenPosition;
 
-		public static void MouseDown()
-		{
-			mouseDown = true;
-			mouseHeld = true;
-		}
+		public static void MouseDown() => mouseDown = true;
 
-		public static void MouseUp()
-		{
-			mouseUp = true;
-			mouseHeld = false;
-		}
+		public static void MouseUp() => mouseUp = true;
 
 		public static void KeyDown(KeyCode key) => keyDown = key;
 

@@ -40,7 +40,6 @@ namespace UnityEngine
 		// As in Unity, a destroyed object compares equal to null.
 		public static bool operator ==(Object a, Object b) => ReferenceEquals(a, b) || (IsNull(a) && IsNull(b));
 		public static bool operator !=(Object a, Object b) => !(a == b);
-		public static implicit operator bool(Object o) => !IsNull(o);
 
 		public override bool Equals(object other) => other is Object o ? this == o : other == null && destroyed;
 		public override int GetHashCode() => base.GetHashCode();
@@ -133,7 +132,6 @@ namespace UnityEngine
 			set => gameObject.name = value;
 		}
 
-		public string tag => gameObject.tag;
 		public Renderer renderer => gameObject.renderer;
 		public Collider collider => gameObject.collider;
 		public AudioSource audio => GetComponent<AudioSource>();

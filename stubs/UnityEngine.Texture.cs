@@ -106,9 +106,10 @@ namespace UnityEngine
 	public class WWWForm
 	{
 		internal readonly List<(string fileName, byte[] contents)> files = new List<(string fileName, byte[] contents)>();
-		internal readonly Dictionary<string, string> fields = new Dictionary<string, string>();
-
-		public void AddField(string fieldName, string value) => fields[fieldName] = value;
+		/// <summary>The upload stand-in keeps the files sent; the text fields (the upload account) are not needed.</summary>
+		public void AddField(string fieldName, string value)
+		{
+		}
 
 		public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType) =>
 			files.Add((fileName, contents));
