@@ -128,7 +128,7 @@ namespace UnityEngine
 	{
 		internal object instance;
 
-		public void Call(string methodName, params object[] args) => instance.GetType().GetMethod(methodName).Invoke(instance, args);
+		public void Call(string methodName, params object[] args) => Call<object>(methodName, args);
 
 		public T Call<T>(string methodName, params object[] args) => (T)instance.GetType().GetMethod(methodName).Invoke(instance, args);
 	}

@@ -48,8 +48,7 @@ public class tk2dSprite : MonoBehaviour
     {
         get
         {
-            if (Collection == null || Collection.spriteNames == null) return null;
-            if (spriteId < 0 || spriteId >= Collection.spriteNames.Length) return null;
+            if (Collection == null || spriteId < 0 || spriteId >= Collection.spriteNames.Length) return null;
             return Collection.spriteNames[spriteId];
         }
     }
@@ -66,8 +65,7 @@ public class tk2dSprite : MonoBehaviour
     /// does not hold changes nothing.</summary>
     public void SetSprite(tk2dSpriteCollectionData collection, int id)
     {
-        if (collection == null || collection.spriteNames == null) return;
-        if (id < 0 || id >= collection.spriteNames.Length) return;
+        if (collection == null || id < 0 || id >= collection.spriteNames.Length) return;
         Collection = collection;
         spriteId = id;
     }
@@ -116,7 +114,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
 
     public tk2dSpriteAnimationClip GetClipByName(string name)
     {
-        if (clips == null || name == null) return null;
         foreach (tk2dSpriteAnimationClip clip in clips)
             if (clip != null && clip.name == name) return clip;
         return null;
