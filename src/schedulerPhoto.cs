@@ -80,6 +80,7 @@ public partial class schedulerPhoto : MonoBehaviour
 		string str = RuntimeServices.op_Addition(RuntimeServices.op_Addition("/lily/lily", index.ToString()), ".png");
 		Debug.Log(RuntimeServices.op_Addition("Estoy levantando la foto ", index));
 		Debug.Log(RuntimeServices.op_Addition("scheduler foto ", index));
+		StartCoroutine_Auto(cargarNuevoBanner());
 		yield return new WaitForSeconds(1);
 		StartCoroutine_Auto(cargaDeBanner());
 		StartCoroutine_Auto(cargarFoto(index, str));

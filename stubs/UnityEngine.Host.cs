@@ -151,21 +151,26 @@ namespace UnityEngine
 				return false;
 			ParameterInfo[] parameters = method.GetParameters();
 			object[] arguments = new object[parameters.Length];
-			if (parameters.Length == 1)
-			{
-				Type type = parameters[0].ParameterType;
-				arguments[0] = argument is string text && type != typeof(string) && typeof(IConvertible).IsAssignableFrom(type)
-					? Convert.ChangeType(text, type, CultureInfo.InvariantCulture)
-					: argument;
-			}
 			try
 			{
+				if (parameters.Length == 1)
+				{
+					Type type = parameters[0].ParameterType;
+					arguments[0] = argument is string text && type != typeof(string) && typeof(IConvertible).IsAssignableFrom(type)
+						? Convert.ChangeType(text, type, CultureInfo.InvariantCulture)
+						: argument;
+				}
 				if (method.Invoke(script, arguments) is IEnumerator routine)
 					StartCoroutine(script, routine);
 			}
 			catch (TargetInvocationException e)
 			{
 				Error(e.InnerException);
+			}
+			catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+			{
+				// A message argument that does not convert: reported, and the game goes on.
+				Error(e);
 			}
 			return true;
 		}

@@ -175,8 +175,7 @@ public class Foto
 		Start();
 		Commands.Wait(0.2f);
 		Commands.Load("photo");
-		Commands.Press("sceneScheduler", "cargarNuevoBanner");
-		Commands.Step();
+		Commands.Wait(0.2f);
 		Assert.Equal(new Vector3(-360, -400), Pos("banner"));
 		Assert.Equal(720, Sp("banner").texture.width);
 		Commands.Press("sceneScheduler", "irALink");

@@ -104,7 +104,7 @@ public static class Commands
 		return "load " + scene;
 	}
 
-	/// <summary>The object's state: active, position, scale, sprite, colour and animation.</summary>
+	/// <summary>The object's state: active, position, scale, sprite, colour, animation and sound.</summary>
 	public static string Show(string name)
 	{
 		GameObject go = FindAny(name);
@@ -119,6 +119,9 @@ public static class Commands
 		tk2dSpriteAnimator animator = go.GetComponent<tk2dSpriteAnimator>();
 		if (animator != null && animator.CurrentClip != null)
 			text += ", clip " + animator.CurrentClip.name + (animator.Playing ? " playing" : " stopped");
+		AudioSource audio = go.GetComponent<AudioSource>();
+		if (audio != null)
+			text += ", sound " + audio.clip?.name + (audio.isPlaying ? " playing" : " silent");
 		return text;
 	}
 

@@ -1,6 +1,6 @@
 // examples/Player: the host's part. Starts the game at scene "loading" on the engine stand-in, then reads commands
 // from standard input, one a line, and prints what each did, each scene load, analytics event, error and saved file.
-// Usage: dotnet run --project examples/Player [android]
+// Usage: dotnet run --project examples/Player [android] [offline]
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +25,8 @@ public static class Program
 		};
 		if (args.Contains("android"))
 			Application.platform = RuntimePlatform.Android;
+		if (args.Contains("offline"))
+			Application.internetReachability = NetworkReachability.NotReachable;
 		files = Files();
 		Host.Load("loading");
 		// The loading scene's frame, then the first frame of the scene it loads.
