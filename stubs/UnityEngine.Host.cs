@@ -163,14 +163,10 @@ namespace UnityEngine
 				if (method.Invoke(script, arguments) is IEnumerator routine)
 					StartCoroutine(script, routine);
 			}
-			catch (TargetInvocationException e)
+			catch (Exception e)
 			{
-				Error(e.InnerException);
-			}
-			catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
-			{
-				// A message argument that does not convert: reported, and the game goes on.
-				Error(e);
+				// The script's own exception, or a message argument that does not fit: reported, and the game goes on.
+				Error(e is TargetInvocationException inner ? inner.InnerException : e);
 			}
 			return true;
 		}
