@@ -222,10 +222,16 @@ public class foto : MonoBehaviour
         // FileMode.Create replaces any existing file in the slot; the lily folder must already
         // exist under persistentDataPath.
         file = File.Open(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.persistentDataPath, "/"), text), FileMode.Create);
-        BinaryWriter binaryWriter;
-        binaryWriter = new BinaryWriter(file);
-        binaryWriter.Write(bytes);
-        file.Close();
+        try
+        {
+            BinaryWriter binaryWriter;
+            binaryWriter = new BinaryWriter(file);
+            binaryWriter.Write(bytes);
+        }
+        finally
+        {
+            file.Close();
+        }
     }
     
     public virtual void Main()

@@ -64,16 +64,16 @@ public IEnumerator checkearUpdateBanner () {
 		WWW t_load = new WWW("http://ads.example/ads/ads1.html");
 		yield return t_load;
 		string stringURL = null;
-		if (t_load.isDone) {
+		if (t_load.isDone && string.IsNullOrEmpty(t_load.error)) {
 			stringURL= t_load.text;
 			Debug.Log ("STR: "+stringURL);
 		}
 		//si el string lo traigo correctamente y ya habia uno guardado descargo el nuevo
 		if (PlayerPrefs.HasKey ("bannerURL")) {
 			string previousStringURL = PlayerPrefs.GetString ("bannerURL");
-			// If the request failed, stringURL is null and differs from any stored value, so a
-			// download is started and null is stored as the link.
-			if (previousStringURL != stringURL)
+			// If the request failed, stringURL is null: the stored link is kept and its saved
+			// banner reloaded.
+			if (stringURL != null && previousStringURL != stringURL)
 			{
 				StartCoroutine_Auto (guardarNuevoBanner ());
 				PlayerPrefs.SetString ("bannerURL",stringURL);
@@ -114,7 +114,7 @@ public IEnumerator cargarNuevoBanner () {
 		Debug.Log ("cargando banner de "+ filePath);
 		WWW t_load = new WWW(filePath);
 		yield return t_load;
-		if (t_load.isDone) {
+		if (t_load.isDone && string.IsNullOrEmpty(t_load.error)) {
 			// The texture is created at the banner size, 720 by 112; LoadImageIntoTexture replaces
 			// it with the decoded image's real dimensions.
 			miTexture = new Texture2D(720, 112);

@@ -15,11 +15,11 @@ public void Update () {//chequear por boton mouse no touch
 		// Casting only on a press, not every frame, limits raycasts to clicks.
 		if (Input.GetMouseButtonDown (0)) {
 			ray = ((Camera)(Camera.main.GetComponent(typeof(Camera)))).ScreenPointToRay (Input.mousePosition);
-			// Matches any object whose name contains "linkCollider" within 50 units and always
-			// opens the same fixed site, not a per-object destination.
-			if (Physics.Raycast (ray,out hit, 50) && ((GameObject)((Transform)hit.transform).gameObject).name.Contains ("linkCollider")){
-				Debug.Log("destunoi" + "http://www.games.example");
-				Application.OpenURL("http://www.games.example");
+			// Only the link object hit, named like "linkCollider" and within 50 units, opens its own
+			// destination, so each of several links opens once and only when it is tapped.
+			if (Physics.Raycast (ray,out hit, 50) && hit.transform == transform && ((GameObject)((Transform)hit.transform).gameObject).name.Contains ("linkCollider")){
+				Debug.Log("destunoi" + destino);
+				Application.OpenURL(destino);
 			}
 		}
 	}

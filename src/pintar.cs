@@ -496,8 +496,7 @@ public partial class pintar : MonoBehaviour
 				Vector3 posicion = transform.position;
 				posicion.x = delineador2XInicial;
 				transform.position = posicion;
-				Quaternion rotacion = transform.rotation;
-				rotacion.z = 270f;
+				Quaternion rotacion = Quaternion.Euler(0f, 0f, 270f);
 				transform.rotation = rotacion;
 				// The sign change is kept in a static field; reset() puts the starting value back
 				// at the end of the path, so the next run starts in the same direction.
@@ -932,9 +931,8 @@ public partial class pintar : MonoBehaviour
 			if (desp2 != 0f)
 			{
 				velocidad = 0f - RIMEL_VELOCIDAD_Y;
-				// A downward stroke needs the target below the start, so the target's sign is
-				// flipped. For example, desp2 = 10 gives posY = -(213 + 10) = -223.
-				posY = 0f - posY;
+				// A downward stroke needs the target below the start: 74, as for the first eye.
+				posY = 74f;
 			}
 			else
 			{

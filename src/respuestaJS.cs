@@ -175,7 +175,8 @@ public class respuestaJS : MonoBehaviour{
 			}
 			
 			// Above y 733 the panel counts as off screen. A share dialog (tipo 1) with
-			// irseDejandoNivel loads mainMenu. Any other dialog just stops and resets estado.
+			// irseDejandoNivel loads mainMenu. Any other dialog just stops and resets estado and
+			// its speed, so its next drop starts from rest.
 			if (transform.position.y > 733){
 				
 				if(tipo == CARTEL_SHARE && irseDejandoNivel == true ){
@@ -185,6 +186,7 @@ public class respuestaJS : MonoBehaviour{
 				}else{
 					irse = false;
 					estado = 0;
+					gravedad = 0;
 					
 				}
 				

@@ -33,9 +33,11 @@ public class ruedaBonsai : MonoBehaviour{
 			Quaternion rot = transform.rotation;
 			
 			if(parar == false){
-				// Keeps estado at 0, so clearing parar before the stop restarts the wind-down.
+				// Keeps estado and cantidad at 0, so clearing parar before the stop restarts the
+				// wind-down from its first phase.
 				transform.rotation = rot * Quaternion.Euler(0,0,-1);
 				estado = 0;
+				cantidad = 0;
 				
 			}else{
 				if(estado == 0){

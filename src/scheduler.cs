@@ -1463,6 +1463,7 @@ public partial class scheduler : MonoBehaviour {
 				}
 				
 				Debug.Log("coyar " + COYAR_Y);
+				this.star.active = true;
 				this.animarEstrella(this.COYAR_X,this.COYAR_Y);
 				
 				int cantidad = desplazamientoCoyarY(str);
@@ -2277,9 +2278,9 @@ public partial class scheduler : MonoBehaviour {
 		
 		yield return t_load;
 		
-		// The image is decoded into a fixed 720×112 texture, and the whole of that area becomes a
-		// sprite.
-		if(t_load.isDone){
+		// The image, when the file could be read, is decoded into a fixed 720×112 texture, and the
+		// whole of that area becomes a sprite.
+		if(t_load.isDone && string.IsNullOrEmpty(t_load.error)){
 			miTexture = new Texture2D(720, 112);
 			t_load.LoadImageIntoTexture(miTexture);
 			Rect region = new Rect(0, 0, 720, 112);

@@ -101,9 +101,9 @@ public partial class schedulerPhoto : MonoBehaviour
 				{
 					yield return new WaitForSeconds(1);
 				}
-				// An empty URL text selects the AdMob interstitial; otherwise the in-house banner
-				// is shown and linked to that URL.
-				if (stringURL == string.Empty)
+				// An empty URL text, or none fetched in time, selects the AdMob interstitial;
+				// otherwise the in-house banner is shown and linked to that URL.
+				if (string.IsNullOrEmpty(stringURL))
 				{
 					Instantiate(Resources.Load("intertitialAdMob"));
 				}
@@ -402,7 +402,7 @@ public partial class schedulerPhoto : MonoBehaviour
 		WWW www = new WWW(str);
 		WWW t_load = www;
 		yield return t_load;
-		if (t_load.isDone)
+		if (t_load.isDone && string.IsNullOrEmpty(t_load.error))
 		{
 			miTexture = new Texture2D(720, 112);
 			t_load.LoadImageIntoTexture(miTexture);

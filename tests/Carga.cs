@@ -66,6 +66,12 @@ public class Carga
 		Assert.Equal(new Vector3(-360, -400, 0), Pos("banner"));
 		Assert.Equal(720, Sp("banner").texture.width);
 		Assert.Equal(112, Sp("banner").texture.height);
+		Init(mismo: true);
+		Application.internetReachability = NetworkReachability.NotReachable;
+		Host.Load("loading");
+		Commands.Wait(0.2f);
+		Assert.Equal("http://www.games.example/lily", PlayerPrefs.GetString("bannerURL"));
+		Assert.Equal(720, Sp("banner").texture.width);
 		Ok();
 	}
 
@@ -75,9 +81,14 @@ public class Carga
 		Start();
 		Commands.Wait(0.2f);
 		Commands.Load("photo");
+		GameObject otro = (GameObject)Object.Instantiate(Go("linkCollider"));
+		otro.transform.position = new Vector3(0, 200, -5);
+		otro.GetComponent<linkCollider>().destino = "http://otro.example";
 		Commands.Tap("linkCollider");
 		Assert.Equal(new[] { "http://www.games.example/lily", "http://www.games.example" }, Host.OpenedUrls);
 		Assert.Contains("game/onNuestroBanner/0", Sent);
+		Commands.Tap(0, 200);
+		Assert.Equal("http://otro.example", Host.OpenedUrls.Last());
 		Ok();
 	}
 

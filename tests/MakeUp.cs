@@ -336,6 +336,10 @@ public class MakeUp
 		Assert.True(Within(2, () => Pos("cartelInvite10Friends").y < 50));
 		Commands.Press("sceneScheduler", "onCloseInvite10Friends");
 		Assert.True(Within(3, () => Pos("cartelInvite10Friends").y > 733));
+		float arriba = Pos("cartelInvite10Friends").y;
+		S.invite10Friends(Go("candadoPeloRec2"));
+		Commands.Step();
+		Assert.InRange(arriba - Pos("cartelInvite10Friends").y, 0.1f, 5);
 		Commands.Press("sceneScheduler", "eliminarTodosLosCandados");
 		Assert.DoesNotContain(Host.Objects, o => o.name.StartsWith("candado"));
 		Ok();

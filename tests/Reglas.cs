@@ -185,12 +185,18 @@ public class Reglas
 			Commands.Wait(0.8f);
 			Assert.Equal(primero, Trazo(pincel, Pinta));
 			if (pincel == "lapizDelineador")
+			{
 				Assert.Contains(primero, v => v.x >= 60);
+				Assert.Equal(Quaternion.Euler(0, 0, 270), Go(pincel + "(Clone)").transform.rotation);
+			}
 		}
+		Commands.Tap("contornoOjoCollider2");
 		Commands.Press("sceneScheduler", "onAccesorioCoyar");
 		Commands.Wait(0.2f);
 		void Pestanas() => Commands.Drag("acc_pestana1", 0, 100);
-		Assert.Equal(Trazo("lapizRimel", Pestanas), Trazo("lapizRimel", Pestanas));
+		List<Vector3> rimel = Trazo("lapizRimel", Pestanas);
+		Assert.Equal(rimel, Trazo("lapizRimel", Pestanas));
+		Assert.All(rimel, v => Assert.True(v.y >= 74, v.ToString()));
 		Ok();
 	}
 

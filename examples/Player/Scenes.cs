@@ -244,7 +244,7 @@ public static class Scenes
 		schedulerPhoto s = Clips(sceneScheduler.AddComponent<schedulerPhoto>());
 		s.audioBoton = Obj("audioBoton", 0, 0).AddComponent<AudioSource>();
 		Spr(Obj("respuesta", 0, 900, -6), "pop_share", "pop_thanks", "pop_error").AddComponent<respuestaJS>();
-		Box(Obj("linkCollider", 0, -344, -5), 480, 112).AddComponent<linkCollider>();
+		Box(Obj("linkCollider", 0, -344, -5), 480, 112).AddComponent<linkCollider>().destino = "http://www.games.example";
 		GameObject interstitial = Box(Obj("bannerInterstitial", 0, 0, -9), 480, 800);
 		interstitial.AddComponent<bannerNuestro>();
 		Resources.Register("bannerInterstitial", interstitial);
