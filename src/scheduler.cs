@@ -1428,26 +1428,30 @@ public partial class scheduler : MonoBehaviour {
 				this.animarEstrella(this.PENDIENTES1_X,this.PENDIENTES1_Y);
 				// The two earrings are placed 0.7 s apart so the star animation can play over each
 				// ear in turn.
+				// The pair is kept here: an item grabbed during the waits takes over accesorioAtacheado
+				// and accesorioAtacheado2.
+				GameObject pendiente1 = accesorioAtacheado;
+				GameObject pendiente2 = accesorioAtacheado2;
 				yield return new WaitForSeconds(0.7f);
 				
 				float px2 = PENDIENTES2_X;
 				
-				posicion = accesorioAtacheado2.transform.position;
+				posicion = pendiente2.transform.position;
 				posicion.x = px2;
-				accesorioAtacheado2.transform.position = posicion;
+				pendiente2.transform.position = posicion;
 				
 				float py2 = PENDIENTES1_Y + cantidad;
 				
-				posicion = accesorioAtacheado2.transform.position;
+				posicion = pendiente2.transform.position;
 				posicion.y = py2;
-				accesorioAtacheado2.transform.position = posicion;
-				((tk2dSprite) accesorioAtacheado2.GetComponent(typeof(tk2dSprite))).FlipX = true;
+				pendiente2.transform.position = posicion;
+				((tk2dSprite) pendiente2.GetComponent(typeof(tk2dSprite))).FlipX = true;
 				
 				this.animarEstrella(this.PENDIENTES2_X,this.PENDIENTES1_Y);
 				yield return new WaitForSeconds(0.7f);
 				
-				accesorioAtacheado.transform.parent = GameObject.Find("liliObj").transform;
-				accesorioAtacheado2.transform.parent = GameObject.Find("liliObj").transform;
+				pendiente1.transform.parent = GameObject.Find("liliObj").transform;
+				pendiente2.transform.parent = GameObject.Find("liliObj").transform;
 				
 				this.star.active = false;
 			}else if(str.Contains("coyar")){

@@ -213,6 +213,10 @@ public class Reglas
 		GameObject[] e = GameObject.FindGameObjectsWithTag("pendiente");
 		Assert.Equal(new[] { "acc_pendientes4_grande(Clone)", "acc_pendientes4_grande(Clone)" }, e.Select(o => o.name));
 		Assert.Equal(new[] { 48f, 48f }, e.Select(o => o.transform.position.y));
+		Commands.Drag("acc_pendientes1", 0, 100);
+		Commands.Drag("acc_coyar1", 0, 100);
+		Commands.Wait(1.4f);
+		Assert.All(GameObject.FindGameObjectsWithTag("pendiente"), o => Assert.Equal(Go("liliObj").transform, o.transform.parent));
 		Ok();
 	}
 }
