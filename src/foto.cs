@@ -137,10 +137,9 @@ public class foto : MonoBehaviour
     {
         sacarFoto = false;
         Debug.Log("llamando a flash...");
-        GameObject lilyUrl;
         // The lilyUrl overlay appears only for the duration of the save and is destroyed
         // afterwards.
-        lilyUrl = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("lilyUrl"));
+        GameObject lilyUrl = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("lilyUrl"));
         Vector3 posicion = lilyUrl.transform.position;
         posicion.x = 210;
         lilyUrl.transform.position = posicion;
@@ -185,21 +184,18 @@ public class foto : MonoBehaviour
     public virtual IEnumerator guardarFotoAndroid()
     {
         sacarFoto = false;
-        int i;
         // Cycles file numbers 1 to 8, so the ninth photo replaces lily1.png; a missing key reads
         // as 0 and starts at 1.
-        i = PlayerPrefs.GetInt("foto_id");
+        int i = PlayerPrefs.GetInt("foto_id");
         i++;
         if (i == 9)
         {
             i = 1;
         }
-        string text;
-        text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("lily/lily", i.ToString()), ".png");
+        string text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("lily/lily", i.ToString()), ".png");
         PlayerPrefs.SetInt("foto_id", i);
         Debug.Log(RuntimeServices.op_Addition("index guardarFoto ", i));
-        GameObject lilyUrl;
-        lilyUrl = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("lilyUrl"));
+        GameObject lilyUrl = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("lilyUrl"));
         Vector3 posicion = lilyUrl.transform.position;
         posicion.x = 165;
         lilyUrl.transform.position = posicion;
@@ -216,16 +212,13 @@ public class foto : MonoBehaviour
         {
             TextureScale.Bilinear(miTexture, 400, (int) (400f / UnityBuiltins.parseFloat(Screen.width) * Screen.height));
         }
-        byte[] bytes;
-        bytes = miTexture.EncodeToPNG();
-        FileStream file;
+        byte[] bytes = miTexture.EncodeToPNG();
         // FileMode.Create replaces any existing file in the slot; the lily folder must already
         // exist under persistentDataPath.
-        file = File.Open(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.persistentDataPath, "/"), text), FileMode.Create);
+        FileStream file = File.Open(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.persistentDataPath, "/"), text), FileMode.Create);
         try
         {
-            BinaryWriter binaryWriter;
-            binaryWriter = new BinaryWriter(file);
+            BinaryWriter binaryWriter = new BinaryWriter(file);
             binaryWriter.Write(bytes);
         }
         finally

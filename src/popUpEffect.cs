@@ -57,18 +57,12 @@ public class popUpEffect : MonoBehaviour{
 				if (transform.localScale.x < 1.0f){
 					
 					termine = true;
-						int a;
-						float needtoset;
-						float needtoset2 ;
-				a = 1;
-				Vector3 v3 = transform.localScale;
-				v3.x = needtoset = a;
-				transform.localScale = v3;
-				needtoset2 = 1;
-				Vector3 v32 = transform.localScale;
-				
-				 v32.y = needtoset2= a;
-				transform.localScale = v32;
+				Vector3 escala = transform.localScale;
+				escala.x = 1;
+				transform.localScale = escala;
+				escala = transform.localScale;
+				escala.y = 1;
+				transform.localScale = escala;
 				}
 			}
 			}

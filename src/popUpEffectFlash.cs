@@ -55,18 +55,12 @@ public class popUpEffectFlash : MonoBehaviour{
 				if (transform.localScale.x < scale){
 					
 					termine = true;
-						float a;
-						float needtoset;
-						float needtoset2 ;
-				a = scale;
-				Vector3 v3 = transform.localScale;
-				v3.x = needtoset = a;
-				transform.localScale = v3;
-				needtoset2 = scale;
-				Vector3 v32 = transform.localScale;
-				
-				 v32.y = needtoset2= a;
-				transform.localScale = v32;
+				Vector3 escala = transform.localScale;
+				escala.x = scale;
+				transform.localScale = escala;
+				escala = transform.localScale;
+				escala.y = scale;
+				transform.localScale = escala;
 				}
 			}
 			}

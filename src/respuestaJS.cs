@@ -47,10 +47,9 @@ public class respuestaJS : MonoBehaviour{
 			
 			gravedad += VELOCIDAD;
 			
-			float needtoset;
-			Vector3 v3 = transform.position;
-			v3.y = needtoset =  transform.position.y - gravedad*Time.deltaTime*VEL_CTTE;
-			transform.position = v3;
+			Vector3 posicion = transform.position;
+			posicion.y = transform.position.y - gravedad*Time.deltaTime*VEL_CTTE;
+			transform.position = posicion;
 			
 			if(transform.position.y<0){
 				estado = 1;
@@ -67,10 +66,9 @@ public class respuestaJS : MonoBehaviour{
 					
 					gravedad += VELOCIDAD*2;
 					
-					float needtoset2;
-					Vector3 v32 = transform.position;{
-						v32.y = needtoset2 =  transform.position.y + gravedad*Time.deltaTime*VEL_CTTE;
-						transform.position = v32;
+					Vector3 posicion = transform.position;{
+						posicion.y = transform.position.y + gravedad*Time.deltaTime*VEL_CTTE;
+						transform.position = posicion;
 						cant++;
 						
 						
@@ -81,10 +79,9 @@ public class respuestaJS : MonoBehaviour{
 				else if (cant < CANTIDAD){
 					gravedad -= VELOCIDAD*2 ;
 					
-					float needtoset3;
-					Vector3 v33 = transform.position;{
-						v33.y = needtoset3 = transform.position.y + gravedad*Time.deltaTime*VEL_CTTE;
-						transform.position = v33;
+					Vector3 posicion = transform.position;{
+						posicion.y = transform.position.y + gravedad*Time.deltaTime*VEL_CTTE;
+						transform.position = posicion;
 						cant++;
 						
 						
@@ -108,10 +105,9 @@ public class respuestaJS : MonoBehaviour{
 
 					gravedad -= VELOCIDAD;
 					
-					float needtoset4;
-					Vector3 v34 = transform.position;{
-						v34.y = needtoset4 = transform.position.y + gravedad*Time.deltaTime*VEL_CTTE;
-						transform.position = v34;
+					Vector3 posicion = transform.position;{
+						posicion.y = transform.position.y + gravedad*Time.deltaTime*VEL_CTTE;
+						transform.position = posicion;
 						cant++;
 						
 						
@@ -145,10 +141,9 @@ public class respuestaJS : MonoBehaviour{
 			
 			gravedad += VELOCIDAD;
 			
-			float needtoset;
-			Vector3 v3 = transform.position;{
-						v3.y = needtoset = transform.position.y - gravedad*1.5f*Time.deltaTime*VEL_CTTE;
-						transform.position = v3;
+			Vector3 posicion = transform.position;{
+						posicion.y = transform.position.y - gravedad*1.5f*Time.deltaTime*VEL_CTTE;
+						transform.position = posicion;
 						cant++;
 						
 						
@@ -166,10 +161,9 @@ public class respuestaJS : MonoBehaviour{
 				
 				gravedad += VELOCIDAD;
 			
-			float needtoset2;
-			Vector3 v32 = transform.position;{
-						v32.y = needtoset2 = transform.position.y + gravedad*Time.deltaTime*VEL_CTTE;
-						transform.position = v32;
+			Vector3 posicion = transform.position;{
+						posicion.y = transform.position.y + gravedad*Time.deltaTime*VEL_CTTE;
+						transform.position = posicion;
 			
 			
 			}

@@ -257,13 +257,11 @@ public partial class scheduler : MonoBehaviour {
    		qEnd = Quaternion.AngleAxis(2.0f, Vector3.forward);
    		
    		GameObject go = (GameObject) Instantiate(Resources.Load("starGGroup"));
-   		float scale = 0.85f;
    		Vector3 escala = go.transform.localScale;
-   		escala.x = scale;
+   		escala.x = 0.85f;
    		go.transform.localScale = escala;
-   		scale = 0.85f;
    		escala = go.transform.localScale;
-   		escala.y = scale;
+   		escala.y = 0.85f;
    		go.transform.localScale = escala;
    		
    		if (PlayerPrefs.GetInt("sound") == 1)
@@ -535,28 +533,24 @@ public partial class scheduler : MonoBehaviour {
 		
 		// The offset is always added to the positions stored in Start, never to the current ones,
 		// so repeated calls do not drift.
-		float x2 = desplazamientoX + posOjoOriginalx;
 		Vector3 posOjo = ojo.transform.position;
-		posOjo.x = x2;
+		posOjo.x = desplazamientoX + posOjoOriginalx;
 		ojo.transform.position = posOjo;
 		
 		
-		float y2 = desplazamientoY + posOjoOriginaly;
 		posOjo = ojo.transform.position;
-		posOjo.y = y2;
+		posOjo.y = desplazamientoY + posOjoOriginaly;
 		ojo.transform.position = posOjo;
 		
 		//ojo2
 	
-		float x3 = desplazamientoX + posOjoOriginal2x;
 		Vector3 posOjo2 = ojo2.transform.position;
-		posOjo2.x = x3;
+		posOjo2.x = desplazamientoX + posOjoOriginal2x;
 		ojo2.transform.position = posOjo2;
 		
 		
-		float y3 = desplazamientoY + posOjoOriginal2y;
 		posOjo2 = ojo2.transform.position;
-		posOjo2.y = y3;
+		posOjo2.y = desplazamientoY + posOjoOriginal2y;
 		ojo2.transform.position = posOjo2;
 		
 	}
@@ -1245,7 +1239,7 @@ public partial class scheduler : MonoBehaviour {
 		pelo.transform.localPosition = posPelo;
 		Debug.Log(" pelo:" + str);
 		
-		GameObject go = (GameObject) Instantiate(Resources.Load("StarGroupPelo"));
+		Instantiate(Resources.Load("StarGroupPelo"));
 		
 		
 	}
@@ -1326,21 +1320,17 @@ public partial class scheduler : MonoBehaviour {
 				
 				pestana2PostisaCerrado = (GameObject) Instantiate(Resources.Load(str+"_cerrada",typeof(GameObject)));
 				
-				float scale = 0.85f;
 				Vector3 escala = pestana1PostisaCerrado.transform.localScale;
-				escala.x = scale;
+				escala.x = 0.85f;
 				pestana1PostisaCerrado.transform.localScale = escala;
-				scale = 0.85f;
 				escala = pestana1PostisaCerrado.transform.localScale;
-				escala.y = scale;
+				escala.y = 0.85f;
 				pestana1PostisaCerrado.transform.localScale = escala;
-				scale = 0.85f;
 				escala = pestana2PostisaCerrado.transform.localScale;
-				escala.x = scale;
+				escala.x = 0.85f;
 				pestana2PostisaCerrado.transform.localScale = escala;
-				scale = 0.85f;
 				escala = pestana2PostisaCerrado.transform.localScale;
-				escala.y = scale;
+				escala.y = 0.85f;
 				pestana2PostisaCerrado.transform.localScale = escala;
 				
 				
@@ -1412,16 +1402,12 @@ public partial class scheduler : MonoBehaviour {
 				// PENDIENTES1_Y + 30.
 				int cantidad = desplazamientoPendienteY(str);
 				//segunda inicializacion
-				float px1 = PENDIENTES1_X;
-				
 				Vector3 posicion = accesorioAtacheado.transform.position;
-				posicion.x = px1;
+				posicion.x = PENDIENTES1_X;
 				accesorioAtacheado.transform.position = posicion;
 				
-				float py1 = PENDIENTES1_Y + cantidad;
-				
 				posicion = accesorioAtacheado.transform.position;
-				posicion.y = py1;
+				posicion.y = PENDIENTES1_Y + cantidad;
 				accesorioAtacheado.transform.position = posicion;
 				
 				this.star.active = true;
@@ -1434,16 +1420,12 @@ public partial class scheduler : MonoBehaviour {
 				GameObject pendiente2 = accesorioAtacheado2;
 				yield return new WaitForSeconds(0.7f);
 				
-				float px2 = PENDIENTES2_X;
-				
 				posicion = pendiente2.transform.position;
-				posicion.x = px2;
+				posicion.x = PENDIENTES2_X;
 				pendiente2.transform.position = posicion;
 				
-				float py2 = PENDIENTES1_Y + cantidad;
-				
 				posicion = pendiente2.transform.position;
-				posicion.y = py2;
+				posicion.y = PENDIENTES1_Y + cantidad;
 				pendiente2.transform.position = posicion;
 				((tk2dSprite) pendiente2.GetComponent(typeof(tk2dSprite))).FlipX = true;
 				
@@ -1472,16 +1454,12 @@ public partial class scheduler : MonoBehaviour {
 				
 				int cantidad = desplazamientoCoyarY(str);
 				
-				float px1 = COYAR_X;
-				
 				Vector3 posicion = accesorioAtacheado.transform.position;
-				posicion.x = px1;
+				posicion.x = COYAR_X;
 				accesorioAtacheado.transform.position = posicion;
 				
-				float py1 = COYAR_Y + cantidad;
-				
 				posicion = accesorioAtacheado.transform.position;
-				posicion.y = py1;
+				posicion.y = COYAR_Y + cantidad;
 				accesorioAtacheado.transform.position = posicion;
 				
 				accesorioAtacheado.transform.parent = GameObject.Find("liliObj").transform;
@@ -1675,13 +1653,11 @@ public partial class scheduler : MonoBehaviour {
 			
 			//inatancia start
 			GameObject go = (GameObject) Instantiate(Resources.Load("starGGroupChico"));
-			float valX = accesorioAtacheado.transform.position.x;
 			Vector3 posicion = go.transform.position;
-			posicion.x = valX;
+			posicion.x = accesorioAtacheado.transform.position.x;
 			go.transform.position = posicion;
-			float valY = accesorioAtacheado.transform.position.y;
 			posicion = go.transform.position;
-			posicion.y = valY;
+			posicion.y = accesorioAtacheado.transform.position.y;
 			go.transform.position = posicion;
 			
 			
@@ -1703,24 +1679,20 @@ public partial class scheduler : MonoBehaviour {
 			GameObject go = (GameObject)Resources.Load(hit.transform.gameObject.name + "_grande", typeof(GameObject));
 			accesorioAtacheado = (GameObject) Instantiate(go);
 			
-			float scale = 0.85f;
 			Vector3 escala = accesorioAtacheado.transform.localScale;
-			escala.x = scale;
+			escala.x = 0.85f;
 			accesorioAtacheado.transform.localScale = escala;
-			scale = 0.85f;
 			escala = accesorioAtacheado.transform.localScale;
-			escala.y = scale;
+			escala.y = 0.85f;
 			accesorioAtacheado.transform.localScale = escala;
 			
 			if (cant == 2) {
 				accesorioAtacheado2 = (GameObject) Instantiate(go);
-				scale = 0.85f;
 				escala = accesorioAtacheado2.transform.localScale;
-				escala.x = scale;
+				escala.x = 0.85f;
 				accesorioAtacheado2.transform.localScale = escala;
-				scale = 0.85f;
 				escala = accesorioAtacheado2.transform.localScale;
-				escala.y = scale;
+				escala.y = 0.85f;
 				accesorioAtacheado2.transform.localScale = escala;
 			}
 		}else {
@@ -2291,13 +2263,11 @@ public partial class scheduler : MonoBehaviour {
 			tk2dSpriteCollectionSize size = tk2dSpriteCollectionSize.ForTk2dCamera();
 			GameObject spriteGO = tk2dSprite.CreateFromTexture(miTexture, size, region, new Vector2(0, 0));
 			
-			float x = Constantes.POS_BANNER_X;
 			Vector3 posBanner = spriteGO.transform.position;
-			posBanner.x = x;
+			posBanner.x = Constantes.POS_BANNER_X;
 			spriteGO.transform.position = posBanner;
-			float y = Constantes.POS_BANNER_Y;
 			posBanner = spriteGO.transform.position;
-			posBanner.y = y;
+			posBanner.y = Constantes.POS_BANNER_Y;
 			spriteGO.transform.position = posBanner;
 			spriteGO.name = "banner";
 		

@@ -14,8 +14,7 @@ public partial class schedulerPhoto
 	{
 		string str = RuntimeServices.op_Addition(RuntimeServices.op_Addition("file://", Application.persistentDataPath), path);
 		Debug.Log(RuntimeServices.op_Addition("cargando foto de ", str));
-		WWW www = new WWW(str);
-		WWW t_load = www;
+		WWW t_load = new WWW(str);
 		yield return t_load;
 		if (string.IsNullOrEmpty(t_load.error))
 		{

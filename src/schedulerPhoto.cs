@@ -127,8 +127,7 @@ public partial class schedulerPhoto : MonoBehaviour
 
 	public virtual IEnumerator hayUrlNuestra()
 	{
-		WWW www = new WWW(URL_STRING_HTML);
-		WWW t_load = www;
+		WWW t_load = new WWW(URL_STRING_HTML);
 		yield return t_load;
 		// cargoUrl is set only when the request completes, so the wait loop in cargaDeBanner stops
 		// early only on success.
@@ -142,8 +141,7 @@ public partial class schedulerPhoto : MonoBehaviour
 
 	public virtual IEnumerator cargarBannerNuestro()
 	{
-		WWW www = new WWW(URL_BANNER_HTML);
-		WWW t_load = www;
+		WWW t_load = new WWW(URL_BANNER_HTML);
 		Texture2D miTexture = null;
 		yield return t_load;
 		// The banner is built only when the download reports no error. The texture is sized
@@ -289,8 +287,7 @@ public partial class schedulerPhoto : MonoBehaviour
 	public virtual IEnumerator subirFotoToServer(string fotoName, string path)
 	{
 		string path2 = RuntimeServices.op_Addition("file://", path);
-		WWW www = new WWW(path2);
-		WWW t_load = www;
+		WWW t_load = new WWW(path2);
 		yield return t_load;
 		Debug.Log("tratando de levantar archivo..");
 		if (t_load.isDone)
@@ -399,8 +396,7 @@ public partial class schedulerPhoto : MonoBehaviour
 		// banner position.
 		string str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file://", Application.persistentDataPath), "/"), "banner_bonsai"), ".png");
 		Debug.Log(RuntimeServices.op_Addition("cargando banner de ", str));
-		WWW www = new WWW(str);
-		WWW t_load = www;
+		WWW t_load = new WWW(str);
 		yield return t_load;
 		if (t_load.isDone && string.IsNullOrEmpty(t_load.error))
 		{
