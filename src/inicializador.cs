@@ -169,7 +169,7 @@ public void Update () {
 		ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 		// Only a left-button press whose ray hits an object named exactly "linkCollider" within
 		// 100 units opens the banner link.
-		if ((Input.GetMouseButtonDown (0) && Physics.Raycast (ray, out hit, 100)) && ((Transform)hit.transform).gameObject != null && ((GameObject)((Transform)hit.transform).gameObject).name == "linkCollider") {
+		if ((Input.GetMouseButtonDown (0) && Physics.Raycast (ray, out hit, 100)) && hit.transform.gameObject != null && hit.transform.gameObject.name == "linkCollider") {
 			irALink ();
 		}
 	}

@@ -13,6 +13,6 @@ public void Update () {
 	
 public void Awake () {
 		// Keeps the whole GameObject, children included, alive across scene loads.
-		Object.DontDestroyOnLoad (((GameObject)((Component)this.transform).gameObject));
+		Object.DontDestroyOnLoad (this.transform.gameObject);
 	}
 }

@@ -32,7 +32,7 @@ public class pomulo : MonoBehaviour{
 	public virtual void ApplyColor(){
 		//update Sprite immediately
 		sprite.color = color.ToColor() ;
-		Transform Hue = (Transform)transform.parent;
+		Transform Hue = transform.parent;
 		// BroadcastMessage
 		Hue.BroadcastMessage("OnColorChange",color,SendMessageOptions.DontRequireReceiver);
 	}

@@ -337,7 +337,7 @@ public partial class schedulerPhoto : MonoBehaviour
 		{
 			Debug.Log("llamando a share! ");
 			AndroidJavaClass pluginClass = new AndroidJavaClass("com.example.facebookunity.ShareOnFacebook");
-			AndroidJavaObject jo = pluginClass.CallStatic<AndroidJavaObject>("instance", new object[1] { APPID });
+			AndroidJavaObject jo = pluginClass.CallStatic<AndroidJavaObject>("instance", APPID);
 			jo.Call("share", path, str);
 			bool salir = false;
 			string respuesta = string.Empty;
