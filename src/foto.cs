@@ -192,7 +192,7 @@ public class foto : MonoBehaviour
         {
             i = 1;
         }
-        string text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("lily/lily", i.ToString()), ".png");
+        string str = RuntimeServices.op_Addition(RuntimeServices.op_Addition("lily/lily", i.ToString()), ".png");
         PlayerPrefs.SetInt("foto_id", i);
         Debug.Log(RuntimeServices.op_Addition("index guardarFoto ", i));
         GameObject lilyUrl = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("lilyUrl"));
@@ -215,7 +215,7 @@ public class foto : MonoBehaviour
         byte[] bytes = miTexture.EncodeToPNG();
         // FileMode.Create replaces any existing file in the slot; the lily folder must already
         // exist under persistentDataPath.
-        FileStream file = File.Open(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.persistentDataPath, "/"), text), FileMode.Create);
+        FileStream file = File.Open(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.persistentDataPath, "/"), str), FileMode.Create);
         try
         {
             BinaryWriter binaryWriter = new BinaryWriter(file);

@@ -44,12 +44,12 @@ public IEnumerator Start () {
 		else
 			Debug.Log ("NO CREO DIRECTORIO!!");
 		StartCoroutine(checkearUpdateBanner());
-		string dvv =SystemInfo.deviceModel;
+		string modelo =SystemInfo.deviceModel;
 		// Spaces become underscores so the model is sent to analytics as one token, e.g. "Nexus 5"
 		// becomes "Nexus_5".
-		dvv = System.Text.RegularExpressions.Regex.Replace( dvv,@" ","_");
-		Debug.Log ("el device es:" + dvv);
-		( ( GoogleAnalyticsHelper)GameObject.Find ("googleAnalyticHelper").GetComponent (typeof(GoogleAnalyticsHelper))).logEvent ("device",dvv,0);
+		modelo = System.Text.RegularExpressions.Regex.Replace( modelo,@" ","_");
+		Debug.Log ("el device es:" + modelo);
+		( ( GoogleAnalyticsHelper)GameObject.Find ("googleAnalyticHelper").GetComponent (typeof(GoogleAnalyticsHelper))).logEvent ("device",modelo,0);
 				// The one-second wait spaces the "device" and "game" events apart instead of
 				// sending both in the same frame.
 				yield return new WaitForSeconds(1);
@@ -125,8 +125,8 @@ public IEnumerator cargarNuevoBanner () {
 			spriteFromTextureRegion.y=0;
 			spriteFromTextureRegion.width = 720;
 			spriteFromTextureRegion.height = 112;
-			tk2dSpriteCollectionSize TestSpriteCollectionSize = tk2dSpriteCollectionSize.ForTk2dCamera();
-			GameObject spriteGO = tk2dSprite.CreateFromTexture(miTexture, TestSpriteCollectionSize, spriteFromTextureRegion, new Vector2(0,0));
+			tk2dSpriteCollectionSize size = tk2dSpriteCollectionSize.ForTk2dCamera();
+			GameObject spriteGO = tk2dSprite.CreateFromTexture(miTexture, size, spriteFromTextureRegion, new Vector2(0,0));
 			Vector3 posX = spriteGO.transform.position;
 			posX.x=Constantes.POS_BANNER_X;
 			spriteGO.transform.position = posX;

@@ -32,9 +32,9 @@ public class pomulo : MonoBehaviour{
 	public virtual void ApplyColor(){
 		//update Sprite immediately
 		sprite.color = color.ToColor() ;
-		Transform Hue = transform.parent;
+		Transform padre = transform.parent;
 		// BroadcastMessage
-		Hue.BroadcastMessage("OnColorChange",color,SendMessageOptions.DontRequireReceiver);
+		padre.BroadcastMessage("OnColorChange",color,SendMessageOptions.DontRequireReceiver);
 	}
 	public virtual void SetSaturationBrightness(Vector2 sb){
 		color.s = sb.x;

@@ -379,7 +379,7 @@ public partial class scheduler : MonoBehaviour {
 				StartCoroutine(pestaneo());
 			}
 			
-			// The mouse closes by itself 3 s after it was last opened or painted. resolverBoca and
+			// The mouth closes by itself 3 s after it was last opened or painted. resolverBoca and
 			// a lip colour pick both reset timerBoca.
 			if (Time.time - timerBoca > 3) {
 				if (bocaAbierta.active) {
@@ -426,8 +426,8 @@ public partial class scheduler : MonoBehaviour {
                 bocaContornoAbierta.active = false;
                 bocaAbierta.active = false;
                 estadoBoca = CERRADA;
-				tk2dSpriteAnimator a1 = (tk2dSpriteAnimator) bocaCerrada.GetComponent(typeof(tk2dSpriteAnimator));
-				a1.Play("boca");
+				tk2dSpriteAnimator animador = (tk2dSpriteAnimator) bocaCerrada.GetComponent(typeof(tk2dSpriteAnimator));
+				animador.Play("boca");
 
             }
 		
@@ -1478,26 +1478,26 @@ public partial class scheduler : MonoBehaviour {
 	public void setearPosCoyarYWeb(string str){
 		
 		float coyar1X = 5.37f;
-		float coyar1Y = 4.84f;
+		float coyar2X = 4.84f;
 		
-		float coyar1X_Web = 6.06f;
-		float coyar1Y_Web = -192.2f;
+		float coyar3X = 6.06f;
+		float coyar3Y = -192.2f;
 		
-		float coyar2Y = -213.7f;	//no existe
+		float coyar5Y = -213.7f;
 		
-		float coyar2X_Web = 3.8f;
-		float coyar2Y_Web = 8.3f;
+		float coyar6X = 3.8f;
+		float coyar7X = 8.3f;
 		
-		float coyar3X = -199.8f;	//no existe
-		float coyar3Y = 6.5f;
+		float coyar7Y = -199.8f;
+		float coyar8X = 6.5f;
 		
-		float coyar3X_Web = -186.6f;
-		float coyar3Y_Web = 3.85f;
+		float coyar8Y = -186.6f;
+		float coyar9X = 3.85f;
 		
-		float coyar4X = -167.5f;
-		float coyar4Y = 7.4f;
+		float coyar9Y = -167.5f;
+		float coyar10X = 7.4f;
 		
-		float coyar5X = -192.7f;	//no existe
+		float coyar10Y = -192.7f;
 		
 		//asigando coyar1
 		if(str.Contains("1")){
@@ -1506,13 +1506,13 @@ public partial class scheduler : MonoBehaviour {
 		}
 		//asigando coyar2
 		if(str.Contains("2")){
-			this.COYAR_X = (int)coyar1Y;
+			this.COYAR_X = (int)coyar2X;
 			this.COYAR_Y = -175;
 		}
 		//asigando coyar3
 		if(str.Contains("3")){
-			this.COYAR_X = (int)coyar1X_Web;
-			this.COYAR_Y = (int)coyar1Y_Web;
+			this.COYAR_X = (int)coyar3X;
+			this.COYAR_Y = (int)coyar3Y;
 		}
 		//asigando coyar4
 		if(str.Contains("4")){
@@ -1522,28 +1522,28 @@ public partial class scheduler : MonoBehaviour {
 		//asigando coyar5
 		if(str.Contains("5")){
 			this.COYAR_X = 5;
-			this.COYAR_Y = (int)coyar2Y;
+			this.COYAR_Y = (int)coyar5Y;
 		}
 		//asigando coyar6
 		if(str.Contains("6")){
-			this.COYAR_X = (int)coyar2X_Web;
+			this.COYAR_X = (int)coyar6X;
 			this.COYAR_Y = -202;
 		}
 		if(str.Contains("7")){
-			this.COYAR_X = (int)coyar2Y_Web;
-			this.COYAR_Y = (int)coyar3X;
+			this.COYAR_X = (int)coyar7X;
+			this.COYAR_Y = (int)coyar7Y;
 		}
 		if(str.Contains("8")){
-			this.COYAR_X = (int)coyar3Y;
-			this.COYAR_Y = (int)coyar3X_Web;
+			this.COYAR_X = (int)coyar8X;
+			this.COYAR_Y = (int)coyar8Y;
 		}
 		if(str.Contains("9")){
-			this.COYAR_X = (int)coyar3Y_Web;
-			this.COYAR_Y = (int)coyar4X;
+			this.COYAR_X = (int)coyar9X;
+			this.COYAR_Y = (int)coyar9Y;
 		}
 		if(str.Contains("10")){
-			this.COYAR_X = (int)coyar4Y;
-			this.COYAR_Y = (int)coyar5X;
+			this.COYAR_X = (int)coyar10X;
+			this.COYAR_Y = (int)coyar10Y;
 		}
 		
 	}
@@ -1875,10 +1875,10 @@ public partial class scheduler : MonoBehaviour {
 		
 		// The selector is reset to its stored X before it is toggled, so it always opens at its
 		// first page.
-		float posYSelectorAccCara = ((Selectores) GameObject.Find("SelectorCara").GetComponent(typeof(Selectores))).posOriginalX;
+		float posXSelectorAccCara = ((Selectores) GameObject.Find("SelectorCara").GetComponent(typeof(Selectores))).posOriginalX;
 		
 		Vector3 posSelector = GameObject.Find ("SelectorCara").transform.position;
-		posSelector.x = posYSelectorAccCara;
+		posSelector.x = posXSelectorAccCara;
 		GameObject.Find ("SelectorCara").transform.position = posSelector;
 		
 		if (accesorioCaraActivado == false) {
@@ -1908,10 +1908,10 @@ public partial class scheduler : MonoBehaviour {
 		skinColor.active = false;
 		this.desactivarColliderSkinColor();
 		
-		float posYSelectorAccPelo = ((Selectores) GameObject.Find("SelectorAccPelo").GetComponent(typeof(Selectores))).posOriginalX;
+		float posXSelectorAccPelo = ((Selectores) GameObject.Find("SelectorAccPelo").GetComponent(typeof(Selectores))).posOriginalX;
 		
 		Vector3 posSelector = GameObject.Find ("SelectorAccPelo").transform.position;
-		posSelector.x = posYSelectorAccPelo;
+		posSelector.x = posXSelectorAccPelo;
 		GameObject.Find ("SelectorAccPelo").transform.position = posSelector;
 		
 		if (accesorioPeloActivado == false) {
@@ -1939,10 +1939,10 @@ public partial class scheduler : MonoBehaviour {
 		skinColor.active = false;
 		this.desactivarColliderSkinColor();
 		
-		float posYSelectorPendientes = ((Selectores) GameObject.Find("SelectorPendientes").GetComponent(typeof(Selectores))).posOriginalX;
+		float posXSelectorPendientes = ((Selectores) GameObject.Find("SelectorPendientes").GetComponent(typeof(Selectores))).posOriginalX;
 		
 		Vector3 posSelector = GameObject.Find ("SelectorPendientes").transform.position;
-		posSelector.x = posYSelectorPendientes;
+		posSelector.x = posXSelectorPendientes;
 		GameObject.Find ("SelectorPendientes").transform.position = posSelector;
 		
 		if (accesorioCollarActivado == false) {
@@ -1969,10 +1969,10 @@ public partial class scheduler : MonoBehaviour {
 		skinColor.active = false;
 		this.desactivarColliderSkinColor();
 		
-		float posYSelectorPelo = ((Selectores) GameObject.Find("SelectorPelo").GetComponent(typeof(Selectores))).posOriginalX;
+		float posXSelectorPelo = ((Selectores) GameObject.Find("SelectorPelo").GetComponent(typeof(Selectores))).posOriginalX;
 		
 		Vector3 posSelector = GameObject.Find ("SelectorPelo").transform.position;
-		posSelector.x = posYSelectorPelo;
+		posSelector.x = posXSelectorPelo;
 		GameObject.Find ("SelectorPelo").transform.position = posSelector;
 		
 		if (peloActivado == false) {

@@ -181,9 +181,9 @@ public partial class schedulerPhoto : MonoBehaviour
 		{
 			num = 8;
 		}
-		string text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("/lily/lily", num.ToString()), ".png");
-		string text2 = RuntimeServices.op_Addition(Application.persistentDataPath, text);
-		if (File.Exists(text2))
+		string str = RuntimeServices.op_Addition(RuntimeServices.op_Addition("/lily/lily", num.ToString()), ".png");
+		string targetFile = RuntimeServices.op_Addition(Application.persistentDataPath, str);
+		if (File.Exists(targetFile))
 		{
 			// The current sprite is destroyed before the next load so only one photo object stays
 			// on screen.
@@ -193,7 +193,7 @@ public partial class schedulerPhoto : MonoBehaviour
 			{
 				index = 8;
 			}
-			StartCoroutine_Auto(cargarFoto(index, text));
+			StartCoroutine_Auto(cargarFoto(index, str));
 		}
 	}
 
@@ -210,9 +210,9 @@ public partial class schedulerPhoto : MonoBehaviour
 		{
 			num = 1;
 		}
-		string text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("/lily/lily", num.ToString()), ".png");
-		string text2 = RuntimeServices.op_Addition(Application.persistentDataPath, text);
-		if (File.Exists(text2))
+		string str = RuntimeServices.op_Addition(RuntimeServices.op_Addition("/lily/lily", num.ToString()), ".png");
+		string targetFile = RuntimeServices.op_Addition(Application.persistentDataPath, str);
+		if (File.Exists(targetFile))
 		{
 			Destroy(go);
 			index++;
@@ -221,7 +221,7 @@ public partial class schedulerPhoto : MonoBehaviour
 				index = 1;
 			}
 			Debug.Log(RuntimeServices.op_Addition("cargando foto R: ", index));
-			StartCoroutine_Auto(cargarFoto(index, text));
+			StartCoroutine_Auto(cargarFoto(index, str));
 		}
 	}
 
@@ -286,8 +286,8 @@ public partial class schedulerPhoto : MonoBehaviour
 
 	public virtual IEnumerator subirFotoToServer(string fotoName, string path)
 	{
-		string path2 = RuntimeServices.op_Addition("file://", path);
-		WWW t_load = new WWW(path2);
+		string url = RuntimeServices.op_Addition("file://", path);
+		WWW t_load = new WWW(url);
 		yield return t_load;
 		Debug.Log("tratando de levantar archivo..");
 		if (t_load.isDone)
