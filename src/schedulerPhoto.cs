@@ -148,9 +148,9 @@ public partial class schedulerPhoto : MonoBehaviour
 		// 480x800 before loading, but LoadImageIntoTexture resizes it to the image.
 		if (t_load.isDone && string.IsNullOrEmpty(t_load.error))
 		{
-			miTexture = new Texture2D(480, 800);
+			miTexture = new Texture2D(tamWidth, tamHeight);
 			t_load.LoadImageIntoTexture(miTexture);
-			Rect region = new Rect(0.0f, 0.0f, 480.0f, 800.0f);
+			Rect region = new Rect(0.0f, 0.0f, tamWidth, tamHeight);
 			tk2dSpriteCollectionSize size = tk2dSpriteCollectionSize.ForTk2dCamera();
 			GameObject spriteGO = tk2dSprite.CreateFromTexture(miTexture, size, region, new Vector2(0.0f, 0.0f));
 			spriteGO.transform.position = new Vector3(-363f, 638f, -7f);
