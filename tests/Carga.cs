@@ -5,11 +5,11 @@ using UnityEngine;
 using Xunit;
 using static J;
 
-/// <summary>Jobs 1-5: the loading scene and the persistent analytics object.</summary>
+/// <summary>The loading scene and the persistent analytics object.</summary>
 public class Carga
 {
 	[Fact]
-	public void J01_ArrancaPuntosRuedaYPersiste()
+	public void ArrancaPuntosRuedaYPersiste()
 	{
 		Init();
 		Host.Load("loading");
@@ -39,7 +39,7 @@ public class Carga
 	}
 
 	[Fact]
-	public void J02_PrimerArranque()
+	public void PrimerArranque()
 	{
 		Init();
 		SystemInfo.deviceModel = "Nexus 5";
@@ -55,7 +55,7 @@ public class Carga
 	}
 
 	[Fact]
-	public void J03_ActualizaBanner()
+	public void ActualizaBanner()
 	{
 		Init();
 		Host.Load("loading");
@@ -76,7 +76,7 @@ public class Carga
 	}
 
 	[Fact]
-	public void J04_LinkDelBanner()
+	public void LinkDelBanner()
 	{
 		Start();
 		Commands.Wait(0.2f);
@@ -93,7 +93,7 @@ public class Carga
 	}
 
 	[Fact]
-	public void J05_InvitarAmigos()
+	public void InvitarAmigos()
 	{
 		Start(sonido: true);
 		ShareOnFacebook.invitedFriends = 7;

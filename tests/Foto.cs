@@ -5,11 +5,11 @@ using UnityEngine;
 using Xunit;
 using static J;
 
-/// <summary>Jobs 21-28: the photo and the gallery.</summary>
+/// <summary>The photo and the gallery.</summary>
 public class Foto
 {
 	[Fact]
-	public void J21_SacaLaFoto()
+	public void SacaLaFoto()
 	{
 		Start();
 		Commands.Tap("contornoOjoCollider1");
@@ -29,7 +29,7 @@ public class Foto
 	}
 
 	[Fact]
-	public void J22_GuardaEnLaWeb()
+	public void GuardaEnLaWeb()
 	{
 		Start();
 		Commands.Press("flash", "guardarFotoDiscoFlash");
@@ -49,7 +49,7 @@ public class Foto
 	}
 
 	[Fact]
-	public void J24_AbreLaGaleria()
+	public void AbreLaGaleria()
 	{
 		Start(sonido: true);
 		Application.platform = RuntimePlatform.Android;
@@ -70,7 +70,7 @@ public class Foto
 	[Theory]
 	[InlineData(false, "bannerMame(Clone)")]
 	[InlineData(true, "intertitialAdMob(Clone)")]
-	public void J24_BannerDelTelefono(bool enLinea, string banner)
+	public void BannerDelTelefono(bool enLinea, string banner)
 	{
 		Start();
 		Application.platform = RuntimePlatform.Android;
@@ -109,7 +109,7 @@ public class Foto
 	}
 
 	[Fact]
-	public void J25_Hojea()
+	public void Hojea()
 	{
 		Galeria(1, 1, 2);
 		Assert.Equal(11, Ancho());
@@ -121,7 +121,7 @@ public class Foto
 	}
 
 	[Fact]
-	public void J26_BorraGuardaVuelve()
+	public void BorraGuardaVuelve()
 	{
 		Galeria(2, 2);
 		foreach (string metodo in new[] { "onSave", "onBack", "onTrash" })
@@ -139,7 +139,7 @@ public class Foto
 	}
 
 	[Fact]
-	public void J27_CompartePublicaYSube()
+	public void CompartePublicaYSube()
 	{
 		Galeria(1, 1);
 		Environment.SetEnvironmentVariable("FACEBOOK_USER", "Ana");
@@ -156,7 +156,7 @@ public class Foto
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
-	public void J27_FallaAlCompartir(bool enLinea)
+	public void FallaAlCompartir(bool enLinea)
 	{
 		Galeria(4);
 		if (!enLinea)
@@ -170,7 +170,7 @@ public class Foto
 	}
 
 	[Fact]
-	public void J28_BannerDeLaGaleria()
+	public void BannerDeLaGaleria()
 	{
 		Start();
 		Commands.Wait(0.2f);

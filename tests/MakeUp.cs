@@ -5,11 +5,11 @@ using UnityEngine;
 using Xunit;
 using static J;
 
-/// <summary>Jobs 6-20: the make-up scene.</summary>
+/// <summary>The make-up scene.</summary>
 public class MakeUp
 {
 	[Fact]
-	public void J06_InicioDeEscena()
+	public void InicioDeEscena()
 	{
 		Init(sonido: true);
 		PlayerPrefs.SetInt("candadoCorona", 1);
@@ -23,7 +23,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J07_EligeZona()
+	public void EligeZona()
 	{
 		Start();
 		Commands.Tap("cejaCollider");
@@ -44,7 +44,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J08_EligeColor()
+	public void EligeColor()
 	{
 		Start();
 		Commands.Tap("cejaCollider");
@@ -73,7 +73,7 @@ public class MakeUp
 	[InlineData("pestanaCollider", "lapizDelineador", "sonrisa", -170, 220)]
 	[InlineData("contornoOjoCollider1", "lapizParpado", "sonrisa", -165, -47)]
 	[InlineData("maquiPomuloCollider", "lapizMaquiPomulo", "boca", -157, 186)]
-	public void J09_Pincel(string zona, string pincel, string clip, float desde, float hasta)
+	public void Pincel(string zona, string pincel, string clip, float desde, float hasta)
 	{
 		Start();
 		Commands.Tap(zona);
@@ -92,7 +92,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J10_Boca()
+	public void Boca()
 	{
 		Start();
 		Commands.Tap("bocaCollider");
@@ -108,7 +108,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J11_Ojos()
+	public void Ojos()
 	{
 		Start();
 		Commands.Tap("contornoOjoCollider1");
@@ -124,7 +124,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J12_ArrastraAccesorio()
+	public void ArrastraAccesorio()
 	{
 		Start();
 		Commands.Press("sceneScheduler", "onAccesorioCara");
@@ -151,7 +151,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J13_AccesoriosFijos()
+	public void AccesoriosFijos()
 	{
 		Start();
 		Commands.Press("sceneScheduler", "onAccesorioCoyar");
@@ -182,7 +182,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J14_QuitaORetoma()
+	public void QuitaORetoma()
 	{
 		Start();
 		Commands.Press("sceneScheduler", "onAccesorioCoyar");
@@ -209,7 +209,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J15_Pelo()
+	public void Pelo()
 	{
 		Start();
 		Commands.Press("sceneScheduler", "onPelo");
@@ -223,7 +223,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J16_SelectoresYFlechas()
+	public void SelectoresYFlechas()
 	{
 		Start();
 		Commands.Press("sceneScheduler", "onAccesorioCara");
@@ -251,7 +251,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J17_Opacidad()
+	public void Opacidad()
 	{
 		Start();
 		Commands.Tap("cejaCollider");
@@ -262,7 +262,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J18_SalirVolverReiniciar()
+	public void SalirVolverReiniciar()
 	{
 		Start();
 		Commands.Press("sceneScheduler", "onHome");
@@ -287,7 +287,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J18_MusicaAyudaMasJuegosDedo()
+	public void MusicaAyudaMasJuegosDedo()
 	{
 		Start();
 		Commands.Step();
@@ -318,7 +318,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J19_Candados()
+	public void Candados()
 	{
 		Start();
 		Commands.Press("sceneScheduler", "onPelo");
@@ -346,7 +346,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J20_BannerMakeUp()
+	public void BannerMakeUp()
 	{
 		Start();
 		Commands.Wait(0.2f);
@@ -358,7 +358,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J23_EstrellasYCarteles()
+	public void EstrellasYCarteles()
 	{
 		Start();
 		Transform boton = Go("botonInvitarAmigos").transform, salir = Go("cartelSalir").transform, disco = Go("disk").transform;
@@ -400,7 +400,7 @@ public class MakeUp
 	}
 
 	[Fact]
-	public void J23_EspejoPomuloPaletaRespuesta()
+	public void EspejoPomuloPaletaRespuesta()
 	{
 		Start();
 		Transform camara = Go("tk2dCameraEspejo").transform;

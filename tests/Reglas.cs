@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using static J;
 
-/// <summary>The rules the jobs rest on.</summary>
+/// <summary>The rules that the scenes rest on.</summary>
 public class Reglas
 {
 	[Theory]
@@ -15,7 +15,7 @@ public class Reglas
 	[InlineData("caraCollider", "cuad6", "hombro", 131, 106, 86)]
 	[InlineData("bocaCollider", "cuad12", "boca", 153, 0, 153)]
 	[InlineData("peloCollider", "cuad11", "pelo", 220, 36, 0)]
-	public void R_Paletas(string zona, string cuad, string parte, int r, int g, int b)
+	public void Paletas(string zona, string cuad, string parte, int r, int g, int b)
 	{
 		Start();
 		Commands.Tap(zona);
@@ -26,7 +26,7 @@ public class Reglas
 	}
 
 	[Fact]
-	public void R_LugarCorrecto()
+	public void LugarCorrecto()
 	{
 		Start();
 		foreach (var (acc, lugar, ok) in new[] {
@@ -39,7 +39,7 @@ public class Reglas
 	}
 
 	[Fact]
-	public void R_DesplazamientosPorModelo()
+	public void DesplazamientosPorModelo()
 	{
 		Start();
 		Assert.Equal(new[] { -30, 0, 0, 8, -30, 0, 0, 8, 25, 15, -30, 30, -5 },
@@ -50,7 +50,7 @@ public class Reglas
 	}
 
 	[Fact]
-	public void R_ZonaPintarEnOrden()
+	public void ZonaPintarEnOrden()
 	{
 		Start();
 		foreach (var (zona, demo, paleta) in new[] {
@@ -66,7 +66,7 @@ public class Reglas
 	}
 
 	[Fact]
-	public void R_OpacidadRangos()
+	public void OpacidadRangos()
 	{
 		Start();
 		colorIndicatorManager pelo = C<colorIndicatorManager>("peloCollider");
@@ -81,7 +81,7 @@ public class Reglas
 	}
 
 	[Fact]
-	public void R_FotoCicla1a8()
+	public void FotoCicla1a8()
 	{
 		Start();
 		PlayerPrefs.SetInt("foto_id", 7);
@@ -94,7 +94,7 @@ public class Reglas
 	}
 
 	[Fact]
-	public void R_HojearDaLaVueltaSaltandoHuecos()
+	public void HojearDaLaVueltaSaltandoHuecos()
 	{
 		Start();
 		J.Foto(1, 11);
@@ -112,7 +112,7 @@ public class Reglas
 	}
 
 	[Fact]
-	public void R_InvitacionesCuentan()
+	public void InvitacionesCuentan()
 	{
 		Start();
 		S.invite10Friends(Go("candadoCorona"));
@@ -130,7 +130,7 @@ public class Reglas
 	}
 
 	[Fact]
-	public void R_LinkInvalidoNoSeAbre()
+	public void LinkInvalidoNoSeAbre()
 	{
 		Start();
 		Commands.Load("photo");
@@ -143,7 +143,7 @@ public class Reglas
 	}
 
 	[Fact]
-	public void R_SegundoArranqueNoReescribe()
+	public void SegundoArranqueNoReescribe()
 	{
 		Start();
 		Commands.Wait(0.2f);
@@ -173,7 +173,7 @@ public class Reglas
 	}
 
 	[Fact]
-	public void R_CadaPincelDosVecesIgualAunCortado()
+	public void CadaPincelDosVecesIgualAunCortado()
 	{
 		Start();
 		foreach (var (zona, pincel) in new[] { ("bocaCollider", "lapizLabio"), ("cejaCollider", "lapizCeja"), ("pestanaCollider", "lapizDelineador"),
@@ -201,7 +201,7 @@ public class Reglas
 	}
 
 	[Fact]
-	public void R_CambioDePendientesDejaElParNuevo()
+	public void CambioDePendientesDejaElParNuevo()
 	{
 		Start();
 		Commands.Press("sceneScheduler", "onAccesorioCoyar");
