@@ -496,8 +496,7 @@ public partial class pintar : MonoBehaviour
 				Vector3 posicion = transform.position;
 				posicion.x = delineador2XInicial;
 				transform.position = posicion;
-				Quaternion rotacion = Quaternion.Euler(0f, 0f, 270f);
-				transform.rotation = rotacion;
+				transform.rotation = Quaternion.Euler(0f, 0f, 270f);
 				// The sign change is kept in a static field; reset() puts the starting value back
 				// at the end of the path, so the next run starts in the same direction.
 				DELINEADOR_VELOCIDAD_X = 0f - DELINEADOR_VELOCIDAD_X;
